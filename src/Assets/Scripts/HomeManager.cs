@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class HomeManager : MonoBehaviour {
+    public Transform[] points; 
+}

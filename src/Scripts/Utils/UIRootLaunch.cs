@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class UIRootLaunch : MonoBehaviour
+{
+    void Start()
+    {
+    }
+}
