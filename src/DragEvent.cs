@@ -2,10 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 namespace Drarario {
-    public class DragEvent : MonoBehaviour, IDragHandler,IPointerDownHandler,IPointerUpHandler {
-        public class TriggerEvent : UnityEvent<GameObject> {
-
-        }
+    public partial class DragEvent : MonoBehaviour, IDragHandler,IPointerDownHandler,IPointerUpHandler {
         private GameObject hitObject;
         [SerializeField]
         private UnityEvent m_OnPointerDown = new UnityEvent();

@@ -62,6 +62,8 @@ public class HomeAvatar: MonoBehaviour, IPointerClickHandler {
         onClick = _onClick;
         onEventOver = _onEventOver;
         onMoveOver = _onMoveOver;
+        cache[Drarario.ActionType.Walk] = new Drarario.WalkAction(this);
+        cache[Drarario.ActionType.Event] = new Drarario.EventAction(this);
         InitCollider();
     }
 
@@ -179,7 +181,7 @@ public class HomeAvatar: MonoBehaviour, IPointerClickHandler {
 
     void PushNextAction() {
         curAIIndex = curAIIndex % actions.Length;
-        Drarario.ActionType type = (Drarario.ActionType)actions[curAIIndex];
+        Drarario.ActionType type = (Drarario.ActionType)actions[curAIIndex++];
         curAction = cache[type];
         curAction.OnStart();
     }
@@ -226,6 +228,7 @@ public class HomeAvatar: MonoBehaviour, IPointerClickHandler {
         actionTime = 0;
 
         animator.Play("Idle1");
+        if (isAIEnable) PushNextAction();
     }
 
     public void StopEvent() {
@@ -233,5 +236,6 @@ public class HomeAvatar: MonoBehaviour, IPointerClickHandler {
         isEventing = false;
         StartMove();
         onEventOver();
+        if (isAIEnable) PushNextAction();
     }
 }

@@ -57,7 +57,7 @@ public class ProtobufReader {
 	}
 	
 	public void OnDataReceived(TcpConnection conn, byte[] data, int size) {
-		buff.append(data, 0, size);
+		lock (buff) buff.append(data, 0, size);
 	}
 	
 	public void OnConnected(TcpConnection c) {
@@ -69,7 +69,7 @@ public class ProtobufReader {
 	}
 
 	public void Update() {
-		FSM.Update();
+		lock (buff) FSM.Update();
 	}
 
 	public int GetPacketLengthFromBuffer() {
@@ -106,7 +106,7 @@ public class ProtobufReader {
     public static byte[] PackMsg ( int cid, int st, int t, int dt, byte[] mb ) {
         MemoryStream m = new MemoryStream();
         Vallalor.Protocol.NTProtocol msg = new Vallalor.Protocol.NTProtocol();
-        msg.cid = 0;
+        msg.cid = cid;
         msg.version = 1;
         msg.stype = st;
         msg.dtype = dt;

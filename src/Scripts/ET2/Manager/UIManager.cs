@@ -68,6 +68,10 @@ public class LuaProxy : MonoBehaviour
 
     void Awake()
     {
+        if (OnAwake != null)
+        {
+            OnAwake();
+        }
         if (isPage)
         {
             Animator[] anis = this.transform.GetComponentsInChildren<Animator>(true);
@@ -150,6 +154,17 @@ public class LuaProxy : MonoBehaviour
 
         pageEnterAniList = null;
         pageExitAniList = null;
+    }
+
+    void Update()
+    {
+        if (!closeUpdate)
+        {
+            if (OnUpdate != null)
+            {
+                OnUpdate();
+            }
+        }
     }
 
     void LateUpdate()

@@ -162,12 +162,12 @@ namespace Drarario
                 // 创建zip文件解压的目录文件夹
                 if (directoryName.Length > 0)
                 {
-                    Directory.CreateDirectory(destFolder + directoryName);
+                    Directory.CreateDirectory(Path.Combine(destFolder, directoryName));
                 }
                 // 把zip文件中的文件写文件且复制到创建的目录文件夹中
                 if (!String.IsNullOrEmpty(fileName))
                 {
-                    String name = Path.Combine(destFolder + directoryName, fileName);
+                    String name = Path.Combine(destFolder, directoryName, fileName);
                     if (name.EndsWith("/"))
                     {
                         Directory.CreateDirectory(name);
@@ -199,7 +199,6 @@ namespace Drarario
             }
 
             zipStream.Close();
-            CloseFileStream(fileStream);
         }
 
         private static bool IsEntryInsideFolder(string destFolder, string entryName)

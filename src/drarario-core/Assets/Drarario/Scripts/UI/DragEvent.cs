@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 namespace Drarario
 {
-    public class DragEvent : MonoBehaviour
+    public partial class DragEvent : MonoBehaviour
     {
         [Serializable]
         public class TriggerEvent : UnityEvent<GameObject>

@@ -1,0 +1,6 @@
+public interface IDrararioEventHandler
+{
+    void OnEvent(string eventName);
+
+    void OnEvented(int type, string eventName);
+}

@@ -1,0 +1,9 @@
+using System;
+using LuaInterface;
+using SLua;
+public class Lua_Drarario_ResourcesUtils : LuaObject {
+	static public void reg(IntPtr l) {
+		getTypeTable(l,"Drarario.ResourcesUtils");
+		createTypeMetatable(l,null, typeof(Drarario.ResourcesUtils));
+	}
+}
