@@ -68,6 +68,8 @@ namespace SLua
 
         public static void createTypeMetatable(IntPtr l, LuaCSFunction ctor, Type self, Type parent = null)
         {
+            UnityTypes.Ensure(l, parent); // the engine classes in the parent chains: by reflection
+            UnityTypes.Ensure(l, self.BaseType);
             var keys = new List<string>();
             for (Type t = parent; t != null; t = t.BaseType) keys.Add(LuaState.TypeKey(t));
             for (Type t = self.BaseType; t != null; t = t.BaseType) keys.Add(LuaState.TypeKey(t));
@@ -217,6 +219,7 @@ namespace SLua
                 t = Nullable.GetUnderlyingType(t) ?? t;
                 if (t == typeof(bool)) return LuaDLL.lua_toboolean(l, p) != 0;
                 if (t == typeof(string) && (lt == LuaTypes.LUA_TSTRING || lt == LuaTypes.LUA_TNUMBER)) return LuaDLL.lua_tostring(l, p);
+                if (t == typeof(Type) && lt == LuaTypes.LUA_TSTRING) return UnityTypes.FindType(LuaDLL.lua_tostring(l, p));
                 if ((t.IsPrimitive || t.IsEnum || t == typeof(decimal)) && LuaDLL.lua_isnumber(l, p) != 0)
                 {
                     if (t == typeof(double) || t == typeof(float) || t == typeof(decimal)) return Convert.ChangeType(LuaDLL.lua_tonumberx(l, p, IntPtr.Zero), t);

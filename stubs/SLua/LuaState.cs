@@ -149,6 +149,7 @@ return H
             fnmap = HelperRef(l, "fnmap");
             traceback = HelperRef(l, "traceback");
             defaultMetatable = HelperRef(l, "defaultmt");
+            UnityTypes.Open(l);
         }
 
         public static LuaState get(IntPtr l)
@@ -248,13 +249,17 @@ return H
             metatableOf.Clear();
         }
 
-        // Instances of a type without a registration of its own take the nearest registered base type's metatable.
-        int MetatableOf(Type type)
+        internal bool IsRegistered(Type t) { return typeMetatables.ContainsKey(t); }
+
+        // Instances of a type without a registration of its own take the nearest registered base type's metatable
+        // (an engine class is registered by reflection when reached).
+        int MetatableOf(IntPtr l, Type type)
         {
             if (metatableOf.TryGetValue(type, out int r)) return r;
             r = defaultMetatable;
             for (Type t = type; t != null; t = t.BaseType)
             {
+                UnityTypes.Ensure(l, t);
                 if (typeMetatables.TryGetValue(t, out int mt)) { r = mt; break; }
             }
             return metatableOf[type] = r;
@@ -275,7 +280,7 @@ return H
             ids[o] = id;
             IntPtr ud = LuaDLL.lua_newuserdatauv(l, (UIntPtr)4, 0);
             Marshal.WriteInt32(ud, id);
-            LuaDLL.lua_rawgeti(l, REG, MetatableOf(o.GetType()));
+            LuaDLL.lua_rawgeti(l, REG, MetatableOf(l, o.GetType()));
             LuaDLL.lua_setmetatable(l, -2);
             LuaDLL.lua_rawgeti(l, REG, cache);
             LuaDLL.lua_pushvalue(l, -2);

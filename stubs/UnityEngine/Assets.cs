@@ -102,7 +102,7 @@ namespace UnityEngine
         public Object LoadAsset(string name, Type type)
         {
             if (m_destroyed || !entries.TryGetValue(name, out byte[] b)) return null;
-            Object asset = Make(b, type, Path.GetFileNameWithoutExtension(name));
+            Object asset = name.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase) ? MakePrefab(name, b, type, Path.GetFileNameWithoutExtension(name)) : Make(b, type, Path.GetFileNameWithoutExtension(name));
             if (asset != null) loaded.Add(asset);
             return asset;
         }
