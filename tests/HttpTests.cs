@@ -182,6 +182,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AnImageOnAnAlreadyLoadedBundleTakesItFromTheCache()
+        {
+            ServeGeneralBundle();
+            LazyEntityImage first = new GameObject("first").AddComponent<LazyEntityImage>();
+            LazyEntityImage second = new GameObject("second").AddComponent<LazyEntityImage>();
+            first.EntityId = 200001;
+            Assert.True(EngineHost.RunUntil(() => first.Image.sprite != null));
+
+            File.Delete(Path.Combine(root, "assetbundles_android/raw/entity/general/small/200001.ab")); // a second request would fail
+            second.EntityId = 200001;
+            Assert.True(EngineHost.RunUntil(() => second.Image.sprite != null));
+        }
+
+        [Fact]
         public void ClearWhileTheBundleLoadsLeavesTheImageEmpty()
         {
             ServeGeneralBundle();

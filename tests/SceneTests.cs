@@ -64,6 +64,50 @@ namespace Tests
         }
 
         [Fact]
+        public void TriggersStopTheAvatarAtItsTargetAndReachDropListeners()
+        {
+            MapManager map = new GameObject("map").AddComponent<MapManager>();
+            GameObject go = new GameObject("avatar", typeof(Animator));
+            new GameObject("model").transform.SetParent(go.transform, false);
+            HomeAvatar avatar = go.AddComponent<HomeAvatar>();
+            int arrived = 0;
+            avatar.Init(7, null, () => { }, () => arrived++);
+            avatar.Speed = 4;
+            Vector3 target = map.GetPosition(6, 0, 0);
+            GameObject goal = new GameObject("goal");
+            goal.transform.position = target;
+            goal.AddComponent<SphereCollider>().isTrigger = true;
+            avatar.Spawn(map, map.GetPosition(0, 0, 0), target);
+            avatar.StartMove();
+
+            Assert.True(EngineHost.RunUntil(() => arrived == 1, 5));
+            Vector3 stop = go.transform.position;
+            Assert.InRange(Vector3.Distance(stop, target), 0.5f, 1.3f);
+            EngineHost.Run(20);
+            Assert.Equal(stop, go.transform.position);
+            Assert.Equal(1, arrived);
+
+            GameObject slot = new GameObject("slot");
+            slot.AddComponent<BoxCollider2D>().isTrigger = true;
+            DragDropEvent drop = slot.AddComponent<DragDropEvent>();
+            List<string> calls = new List<string>();
+            drop.triggerEnterListener = o => calls.Add("enter " + o.name);
+            drop.triggerStayListener = o => calls.Add("stay " + o.name);
+            drop.triggerExitListener = o => calls.Add("exit " + o.name);
+            GameObject item = new GameObject("item");
+            item.AddComponent<BoxCollider2D>();
+            item.transform.position = new Vector3(5, 0, 0);
+            EngineHost.Step();
+            Assert.Empty(calls);
+
+            item.transform.position = new Vector3(0.5f, 0.5f, 0);
+            EngineHost.Run(2);
+            item.transform.position = new Vector3(1.5f, 0, 0);
+            EngineHost.Run(2);
+            Assert.Equal(new[] { "enter item", "stay item", "exit item" }, calls);
+        }
+
+        [Fact]
         public void MotionStatesRuleMovingAndAttacking()
         {
             GameObject go = new GameObject("hero");

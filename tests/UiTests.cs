@@ -37,6 +37,7 @@ namespace Tests
             EngineHost.Reset();
             Transform t = new GameObject("mover").transform;
             int done = 0;
+            DOTweenUtils.MoveTo(null, Vector3.one, 0.5f, Ease.OutQuad, () => done += 100); // a tween that fails stops no other
             DOTweenUtils.MoveTo(t, new Vector3(10, 0, -2), 0.5f, Ease.OutQuad, () => done++);
 
             EngineHost.Run(10);

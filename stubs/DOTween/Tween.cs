@@ -188,7 +188,12 @@ namespace DG.Tweening
 
         void Update()
         {
-            foreach (Tween t in tweens.ToArray()) if (!t.killed) t.Update(Time.deltaTime);
+            foreach (Tween t in tweens.ToArray())
+            {
+                if (t.killed) continue;
+                try { t.Update(Time.deltaTime); }
+                catch (Exception e) { Debug.LogException(e); t.Kill(); } // as DOTween: the failing tween is logged and killed, the others go on
+            }
         }
 
         void OnDestroy()

@@ -3,6 +3,8 @@
 // one of them and turns false into a Lua error there, so no Lua error ever crosses C# frames.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using LuaInterface;
 using UnityEngine;
 
@@ -23,6 +25,7 @@ namespace SLua
     public class LuaObject
     {
         const int REG = LuaDLL.LUA_REGISTRYINDEX;
+        static readonly Dictionary<Type, MethodInfo> converters = new Dictionary<Type, MethodInfo>();
 
         // ---- registration: getTypeTable/getEnumTable push a table that createTypeMetatable / the caller's lua_pop removes
         public static void getTypeTable(IntPtr l, string name)
@@ -229,6 +232,12 @@ namespace SLua
                 if (t == typeof(byte[]) && lt == LuaTypes.LUA_TSTRING) return LuaDLL.lua_tobytes(l, p);
                 if (t == typeof(LuaTable) && lt == LuaTypes.LUA_TTABLE) return new LuaTable(State(l), l, p);
                 if (t == typeof(LuaDelegate) && lt == LuaTypes.LUA_TFUNCTION) return State(l).GetDelegate(l, p);
+                if (lt == LuaTypes.LUA_TFUNCTION && Converter(t) is MethodInfo convert)
+                {
+                    var args = new object[] { l, p, null };
+                    convert.Invoke(null, BindingFlags.DoNotWrapExceptions, null, args, null);
+                    return args[2];
+                }
                 if (lt == LuaTypes.LUA_TTABLE)
                 {
                     if (t == typeof(Vector2)) return new Vector2(Field(l, p, "x", 0), Field(l, p, "y", 0));
@@ -256,6 +265,21 @@ namespace SLua
                 }
             }
             throw new Exception(string.Format("arg {0} expects {1}, got {2}", p, t.Name, LuaTypeName(l, p)));
+        }
+
+        // SLua's generated converter of a Lua function to the delegate type t (LuaDelegation.checkDelegate(l, p, out t)), if the game has one.
+        static MethodInfo Converter(Type t)
+        {
+            lock (converters)
+            {
+                if (converters.TryGetValue(t, out MethodInfo m)) return m;
+                foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    MethodInfo[] ms = a.GetType("SLua.LuaDelegation")?.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                    m = ms?.FirstOrDefault(c => c.Name == "checkDelegate" && c.GetParameters().Length == 3 && c.GetParameters()[2].ParameterType.GetElementType() == t) ?? m;
+                }
+                return converters[t] = m;
+            }
         }
 
         static object ToObject(IntPtr l, int p, LuaTypes lt)

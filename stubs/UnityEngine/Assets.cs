@@ -10,23 +10,33 @@ using System.Threading.Tasks;
 namespace UnityEngine
 {
     // Loads a file:// URL, an http(s):// URL or a plain file path on a background task.
+    // LoadFromCacheOrDownload keeps what it loaded by URL and version for the run and answers a later load of both from it.
     public partial class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly HttpClient http = new HttpClient();
+        static readonly Dictionary<(string, int), byte[]> cache = new Dictionary<(string, int), byte[]>();
         readonly Task task;
         volatile bool done;
         byte[] data;
         string err;
         AssetBundle bundle;
 
-        public WWW(string url)
+        public WWW(string url) : this(url, null) { }
+
+        WWW(string url, (string, int)? cacheKey)
         {
             this.url = url;
             task = Task.Run(async () =>
             {
                 try
                 {
-                    if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                    byte[] cached = null;
+                    if (cacheKey != null) lock (cache) cache.TryGetValue(cacheKey.Value, out cached);
+                    if (cached != null)
+                    {
+                        data = cached;
+                    }
+                    else if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
                     {
                         using HttpResponseMessage r = await http.GetAsync(url);
                         data = await r.Content.ReadAsByteArrayAsync();
@@ -43,11 +53,12 @@ namespace UnityEngine
                     err = e.Message;
                     data = null;
                 }
+                if (cacheKey != null && err == null) lock (cache) cache[cacheKey.Value] = data;
                 done = true;
             });
         }
 
-        public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url);
+        public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url, (url, version));
 
         public string url { get; }
         public bool isDone => done;

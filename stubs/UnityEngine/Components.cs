@@ -83,7 +83,10 @@ namespace UnityEngine
 
     public partial class SkinnedMeshRenderer : Renderer { }
 
-    public partial class Collider : Component { }
+    public partial class Collider : Behaviour
+    {
+        public bool isTrigger { get; set; }
+    }
 
     public partial class SphereCollider : Collider
     {
@@ -91,7 +94,10 @@ namespace UnityEngine
         public Vector3 center { get; set; }
     }
 
-    public partial class Collider2D : Behaviour { }
+    public partial class Collider2D : Behaviour
+    {
+        public bool isTrigger { get; set; }
+    }
 
     public partial class Rigidbody : Component
     {

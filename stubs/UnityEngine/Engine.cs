@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         public static int FrameCount => Time.frameCount;
 
-        // One frame: scene loads finish, pending Starts, Update, coroutines, LateUpdate, end-of-frame destroys.
+        // One frame: scene loads finish, pending Starts, trigger messages, Update, coroutines, LateUpdate, end-of-frame destroys.
         public static void Step(float deltaTime = 1f / 60f)
         {
             Time.frameCount++;
@@ -22,6 +22,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             SceneManagement.SceneManager.FinishLoads();
             Engine.StartPending();
+            Physics.Triggers();
             Engine.CallAll("Update");
             foreach (Coroutine co in Engine.coroutines.ToArray())
             {
@@ -59,6 +60,7 @@ namespace UnityEngine
             Engine.coroutines.Clear();
             Engine.pendingStart.Clear();
             Engine.destroyQueue.Clear();
+            Physics.touching.Clear();
             SceneManagement.SceneManager.pending.Clear();
             PlayerPrefs.DeleteAll();
             Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0f;
@@ -85,22 +87,24 @@ namespace UnityEngine
         internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        // Calls the named parameterless lifecycle method of the runtime type (any access, inherited too).
-        internal static void Call(MonoBehaviour mb, string name)
+        // Calls the named parameterless lifecycle method of the runtime type (any access, inherited too); a message with an
+        // argument calls the method that takes it, or else the parameterless one.
+        internal static void Call(MonoBehaviour mb, string name, object arg = null)
         {
             Type type = mb.GetType();
             if (!methods.TryGetValue((type, name), out MethodInfo m))
             {
                 for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 {
-                    m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                    const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                    m = (arg == null ? null : t.GetMethod(name, flags, null, new[] { arg.GetType() }, null)) ?? t.GetMethod(name, flags, null, Type.EmptyTypes, null);
                 }
                 methods[(type, name)] = m;
             }
             if (m == null) return;
             try
             {
-                object r = m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, null, null);
+                object r = m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { arg }, null);
                 if (r is IEnumerator e && mb) mb.StartCoroutine(e);
             }
             catch (Exception e)

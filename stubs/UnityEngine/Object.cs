@@ -95,6 +95,12 @@ namespace UnityEngine
                 }
             }
             var c = (Component)Activator.CreateInstance(type, true);
+            foreach (var f in SerializedFields(type)) // Unity's serializer leaves no array or list null
+            {
+                if (f.GetValue(c) != null) continue;
+                if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+            }
             c.m_gameObject = this;
             components.Add(c);
             if (c is MonoBehaviour mb) Engine.behaviours.Add(mb);

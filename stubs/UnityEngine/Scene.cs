@@ -51,19 +51,33 @@ namespace UnityEngine
                 to.transform.localScale = ft.localScale;
             }
             if (from is Behaviour fb) ((Behaviour)to).m_enabled = fb.m_enabled;
-            for (Type t = from.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(Transform); t = t.BaseType)
+            foreach (FieldInfo f in SerializedFields(from.GetType())) f.SetValue(to, Remap(f.GetValue(from), map));
+        }
+
+        // The fields Unity serializes, up to the engine's base classes: public or [SerializeField] ones, every field of the engine's own types.
+        internal static IEnumerable<FieldInfo> SerializedFields(Type type)
+        {
+            for (Type t = type; t != null && t != typeof(object) && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(Transform); t = t.BaseType)
             {
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (engine || (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), true)) f.SetValue(to, Remap(f.GetValue(from), map));
+                    if (engine || (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), true)) yield return f;
                 }
             }
         }
 
+        // An instance of a [Serializable] class of the game or the engine (LuaField, a UnityEvent) is copied, as Unity serializes it by value.
         static object Remap(object v, Dictionary<Object, Object> map)
         {
             if (v is Object o) return map.TryGetValue(o, out Object c) ? c : o;
+            Type type = v?.GetType();
+            if (type != null && type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !(v is Delegate) && !(type.Namespace ?? "").StartsWith("System"))
+            {
+                object copy = Activator.CreateInstance(type, true);
+                foreach (FieldInfo f in SerializedFields(type)) f.SetValue(copy, Remap(f.GetValue(v), map));
+                return copy;
+            }
             if (v is Array a)
             {
                 a = (Array)a.Clone();

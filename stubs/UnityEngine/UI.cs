@@ -1,13 +1,35 @@
 // Stand-in for the Unity engine UI (UnityEngine.Events, UnityEngine.EventSystems, UnityEngine.UI, TMPro.TextMeshProUGUI): not Unity's code; written from the callers in src/.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public abstract partial class UnityEventBase { }
+    // Persistent listeners (set in the editor; here from a prefab's values) run before the ones added at run time.
+    public abstract partial class UnityEventBase
+    {
+        // A public method of a component, taking the string argument or nothing.
+        [Serializable]
+        internal sealed class PersistentCall
+        {
+            internal Object target;
+            internal MethodInfo method;
+            internal string argument;
+        }
+
+        internal readonly List<PersistentCall> persistentCalls = new List<PersistentCall>();
+
+        internal void InvokePersistent()
+        {
+            foreach (PersistentCall c in persistentCalls.ToArray())
+            {
+                if (c.target) c.method.Invoke(c.target, BindingFlags.DoNotWrapExceptions, null, c.method.GetParameters().Length == 0 ? null : new object[] { c.argument }, null);
+            }
+        }
+    }
 
     [Serializable]
     public partial class UnityEvent : UnityEventBase
@@ -15,7 +37,7 @@ namespace UnityEngine.Events
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
         public void RemoveListener(UnityAction call) => calls.Remove(call);
-        public void Invoke() { foreach (UnityAction c in calls.ToArray()) c(); }
+        public void Invoke() { InvokePersistent(); foreach (UnityAction c in calls.ToArray()) c(); }
     }
 
     [Serializable]
@@ -24,7 +46,7 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => calls.Add(call);
         public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
-        public void Invoke(T0 arg0) { foreach (UnityAction<T0> c in calls.ToArray()) c(arg0); }
+        public void Invoke(T0 arg0) { InvokePersistent(); foreach (UnityAction<T0> c in calls.ToArray()) c(arg0); }
     }
 }
 

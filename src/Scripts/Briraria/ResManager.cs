@@ -20,7 +20,7 @@ namespace Drarario
         {
             for (int i = 0; i < bundles.Count; i++)
             {
-                bundles[i].Unload(true);
+                bundles[i].Unload(false);
             }
             bundles.Clear();
 
