@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Drarario;
 using Facebook.Unity;
@@ -108,6 +109,33 @@ namespace Tests
             string res = (string)state.doString("return apiRes");
             Assert.Contains("\"id\":\"u1\"", res);
             Assert.Contains("\"fields\":\"id\"", res);
+        }
+
+        // A device in Germany, in China's time zone: revenue keeps its decimal point, time since 1970 is UTC's.
+        [Fact]
+        public void PurchaseTrackingAndClockIgnoreTheDevicesLocaleAndZone()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+                TimeZoneInfo.ClearCachedData();
+                LuaState state = NewEngine();
+                AppsFlyer.TrackedEvents.Clear();
+                state.doString("AppFlyer.OnPay('EUR', 9.5) AppFlyer.TrackRichEvent('af_purchase', {af_revenue = 1.25})");
+                Assert.Equal("9.5", AppsFlyer.TrackedEvents[0].Value["af_revenue"]);
+                Assert.Equal("1.25", AppsFlyer.TrackedEvents[1].Value["af_revenue"]);
+                double ms = (double)state.doString("return Drarario.Constant.GetMillisecondsSince1970()");
+                Assert.InRange(ms - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), -60000, 60000);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

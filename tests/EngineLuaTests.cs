@@ -98,11 +98,14 @@ namespace Tests
             new GameObject("GameRoot").AddComponent<GameRoot>();
             LuaState before = LuaEngine.Instance.LuaState;
             AudioManager.Instance.PlayEffect("click");
+            File.WriteAllText(Directory.CreateDirectory(Path.Combine(root, "persistent", "abs")).FullName + "/update.ab", "partly downloaded");
             GameRoot.Instance.appManager.Reload(false);
             Assert.True(EngineHost.RunUntil(() => LuaEngine.Instance.LuaState != before, 5));
 
             AudioManager.Instance.PlayEffect("click");
+            AudioManager.Instance.PlayBgMusic("bgm");
             Assert.Contains(AudioManager.Instance.GetComponentsInChildren<AudioSource>(), s => s.isPlaying && s.clip.name == "click");
+            Assert.Contains(AudioManager.Instance.GetComponentsInChildren<AudioSource>(), s => s.isPlaying && s.clip.name == "bgm");
         }
 
         [Fact]

@@ -209,5 +209,20 @@ namespace Tests
             Assert.Null(cleared.Image.sprite);
             Assert.Null(cleared.Url);
         }
+
+        [Fact]
+        public void AManagerFoundBeforeItsOwnAwakeOutlivesTheNextScene()
+        {
+            GameObject managers = new GameObject("Managers");
+            managers.SetActive(false);
+            managers.AddComponent<LuaProxy>().OnAwake = () => Assert.NotNull(HttpManager.Instance);
+            HttpManager http = managers.AddComponent<HttpManager>();
+            managers.SetActive(true);
+
+            UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("UIScene");
+            EngineHost.Run(2);
+            Assert.True(http);
+            Assert.Same(http, HttpManager.Instance);
+        }
     }
 }

@@ -62,7 +62,7 @@ public class LazyBundleManager : MonoBehaviour {
 
     private IEnumerator LoadFromCacheOrDownload(BundleObserver observer) {
 
-        while (curCount> MaxCoroutine)
+        while (curCount >= MaxCoroutine)
         {
             yield return null;
         }
@@ -77,6 +77,7 @@ public class LazyBundleManager : MonoBehaviour {
         if (!string.IsNullOrEmpty(www.error))
         {
             Drarario.Log.W(www.error+" "+ downUrl);
+            www.Dispose();
             observer.isDownloading = false;
             curCount--;
             yield break;

@@ -18,7 +18,7 @@ public class Bridge : MonoBehaviour
 
     public void OnAnyEnventWithType(int type, string eventName)
     {
-        if (target == null)
+        if (target == null || target.OnEvented == null)
         {
             return;
         }

@@ -64,6 +64,11 @@ public class ButtonEx : MonoBehaviour
                 brdOriginColor = outline.effectColor;
             }
         }
+
+        if (disable)
+        {
+            Refresh();
+        }
     }
 
     void Refresh()

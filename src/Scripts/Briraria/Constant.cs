@@ -166,7 +166,7 @@ namespace Drarario
 
 		static public double GetMillisecondsSince1970()
         {
-			return (DateTime.Now - s_time1970).TotalMilliseconds;
+			return (DateTime.UtcNow - s_time1970).TotalMilliseconds;
         }
 
         public static bool IsNeedAdTracking()

@@ -36,7 +36,11 @@ namespace Drarario
                 {
                     if (loaded.Add(Path.GetFileName(file)))
                     {
-                        bundles.Add(AssetBundle.LoadFromFile(file));
+                        AssetBundle bundle = AssetBundle.LoadFromFile(file);
+                        if (bundle != null)
+                        {
+                            bundles.Add(bundle);
+                        }
                     }
                 }
             }

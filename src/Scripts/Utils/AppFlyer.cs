@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using SLua;
 
 public class AppFlyer
@@ -37,7 +38,7 @@ public class AppFlyer
         Dictionary<string, string> dic = new Dictionary<string, string>();
         foreach(LuaTable.TablePair pair in table)
         {
-            dic.Add(pair.key.ToString(), pair.value.ToString());
+            dic.Add(pair.key.ToString(), Convert.ToString(pair.value, CultureInfo.InvariantCulture));
         }
 
         AppsFlyer.trackRichEvent(key, dic);
@@ -50,7 +51,7 @@ public class AppFlyer
 		Dictionary<String, String> eventValue = new Dictionary<string, string> ();
 
 		eventValue.Add ("af_currency", cur);
-		eventValue.Add ("af_revenue", amount.ToString ());
+		eventValue.Add ("af_revenue", amount.ToString (CultureInfo.InvariantCulture));
 		AppsFlyer.trackRichEvent ("af_purchase", eventValue);
     }
 }

@@ -24,7 +24,7 @@ public class PersistentSingleton<T> : MonoBehaviour where T : Component
     }
     protected virtual void Awake()
     {
-        if (PersistentSingleton<T>._instance == null)
+        if (PersistentSingleton<T>._instance == null || PersistentSingleton<T>._instance == this)
         {
             PersistentSingleton<T>._instance = this as T;
             DontDestroyOnLoad(transform.gameObject);

@@ -38,7 +38,10 @@ public class TcpConnection
 
     public void Close()
     {
-        client.Close();
+        if (client != null)
+        {
+            client.Close();
+        }
     }
 
 
@@ -57,6 +60,7 @@ public class TcpConnection
         {
             Console.WriteLine(e.ToString());
             Debug.Log("Exception: Start " + e);
+            OnConnectFailed(this);
         }
     }
 

@@ -98,6 +98,6 @@ public class NetBuffer {
     }
 
     override public string ToString() {
-        return Encoding.UTF8.GetString(_buf);
+        return Encoding.UTF8.GetString(_buf, _pos, _len - _pos);
     }
 }

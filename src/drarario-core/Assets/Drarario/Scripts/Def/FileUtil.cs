@@ -147,8 +147,8 @@ namespace Drarario
                 Directory.CreateDirectory(destFolder);
             }
 
-            FileStream fileStream = File.OpenRead(zipFilePath);
-            ZipInputStream zipStream = new ZipInputStream(fileStream);
+            using FileStream fileStream = File.OpenRead(zipFilePath);
+            using ZipInputStream zipStream = new ZipInputStream(fileStream);
             ZipEntry entry;
             while ((entry = zipStream.GetNextEntry()) != null)
             {
@@ -173,7 +173,7 @@ namespace Drarario
                         Directory.CreateDirectory(name);
                         continue;
                     }
-                    FileStream streamWriter = File.Create(name);
+                    using FileStream streamWriter = File.Create(name);
                     int size = 2048;
                     byte[] data = new byte[size];
                     while (true)

@@ -47,6 +47,6 @@ public class Lua_Drarario_LazyEntityImage : LuaObject {
 	static public void reg(IntPtr l) {
 		getTypeTable(l,"Drarario.LazyEntityImage");
 		addMember(l,"EntityId",get_EntityId,set_EntityId,true);
-		createTypeMetatable(l,constructor, typeof(Drarario.LazyEntityImage),typeof(Drarario.LazyImage));
+		createTypeMetatable(l,null, typeof(Drarario.LazyEntityImage),typeof(Drarario.LazyImage));
 	}
 }
