@@ -1,4 +1,4 @@
-namespace Vallalor.protocal
+namespace Vallalor.Protocol
 {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"NetworkMsg")]
     public partial class NetworkMsg : global::ProtoBuf.IExtensible
