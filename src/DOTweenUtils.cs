@@ -145,7 +145,7 @@ public class DOTweenUtils {
         }
         public static void TextFade3( TMPro.TextMeshProUGUI text, float endValue, float duration, Action finishCallback = null ) {
             Color c = new Color( text.color.r, text.color.g, text.color.b, endValue );
-            ((Graphic)text).DOColor( c,duration ).OnComplete( ()=>{
+            text.DOColor( c,duration ).OnComplete( ()=>{
                 if( finishCallback != null ) {
                     finishCallback();
                 }

@@ -38,8 +38,7 @@ public class LazyBundleManager : MonoBehaviour {
 
     string GetPlatformUrl()
     {
-        string baseUrl = Drarario.Constant.ASSET_SERVER_ROOT + "/assetbundles_android/raw/";
-        return baseUrl;
+        return Drarario.Constant.ASSET_SERVER_ROOT + "/assetbundles_android/raw/";
     }
 
     public void LoadBundle(string name, BundleLoadDelegate dele)

@@ -58,8 +58,7 @@ public class NetConnectionController : PersistentSingleton <NetConnectionControl
         if (_queue == null || _queue.Count == 0) {
             return null;
         }
-        NetPacket item = _queue.Dequeue();
-        return item;
+        return _queue.Dequeue();
     }
 
     public int ConnectToServer( string host, Int16 port ) {
@@ -127,9 +126,8 @@ public class NetConnectionController : PersistentSingleton <NetConnectionControl
 
     ConnectionProcessor FindProcessorByConnection (TcpConnection conn) {
         if (conn != null) {
-            ConnectionProcessor processor = null;
-            bool found = processors.TryGetValue(conn, out processor);
-            if (found) {
+            ConnectionProcessor processor;
+            if (processors.TryGetValue(conn, out processor)) {
                 return processor;
             }
         }

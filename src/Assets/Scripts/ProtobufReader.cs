@@ -77,8 +77,7 @@ public class ProtobufReader {
 		byte[] tmp = new byte[2];
 		int rr = buff.get(2, ref tmp);
 		if (rr == 2) {
-			short len = BitConverter.ToInt16(tmp, 0);
-			ret = len;
+			ret = BitConverter.ToInt16(tmp, 0);
 		}
 		return ret;
 	}

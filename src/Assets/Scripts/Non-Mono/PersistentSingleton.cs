@@ -9,29 +9,29 @@ public class PersistentSingleton<T> : MonoBehaviour where T : Component
 
         get
         {
-            if (PersistentSingleton<T>._instance == null)
+            if (_instance == null)
             {
-                PersistentSingleton<T>._instance = FindObjectOfType<T>();
-                if (PersistentSingleton<T>._instance == null)
+                _instance = FindObjectOfType<T>();
+                if (_instance == null)
                 {
                     GameObject obj = new GameObject();
                     obj.name = typeof(T).Name;
-                    PersistentSingleton<T>._instance = obj.AddComponent<T>();
+                    _instance = obj.AddComponent<T>();
                 }
             }
-            return PersistentSingleton<T>._instance;
+            return _instance;
         }
     }
     protected virtual void Awake()
     {
-        if (PersistentSingleton<T>._instance == null || PersistentSingleton<T>._instance == this)
+        if (_instance == null || _instance == this)
         {
-            PersistentSingleton<T>._instance = this as T;
+            _instance = this as T;
             DontDestroyOnLoad(transform.gameObject);
         }
         else
         {
-            if (this != PersistentSingleton<T>._instance)
+            if (this != _instance)
                 Destroy(this.gameObject);
         }
     }

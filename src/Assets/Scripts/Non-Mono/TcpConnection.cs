@@ -33,7 +33,7 @@ public class TcpConnection
 
     public bool isOpen()
     {
-        return isConnected == true;
+        return isConnected;
     }
 
     public void Close()

@@ -7,7 +7,7 @@ namespace SLua
 		[SluaMonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 		static public int AddListener(IntPtr l) { 
 			try {
-				UnityEngine.Events.UnityEvent<UnityEngine.GameObject> self=(UnityEngine.Events.UnityEvent<UnityEngine.GameObject>)checkSelf<UnityEngine.Events.UnityEvent<UnityEngine.GameObject>>(l);
+				UnityEngine.Events.UnityEvent<UnityEngine.GameObject> self=checkSelf<UnityEngine.Events.UnityEvent<UnityEngine.GameObject>>(l);
 				UnityEngine.Events.UnityAction<UnityEngine.GameObject> a1;
 				checkType(l,2,out a1);
 				self.AddListener(a1);
@@ -21,7 +21,7 @@ namespace SLua
 		[SluaMonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 		static public int RemoveListener(IntPtr l) { 
 			try {
-				UnityEngine.Events.UnityEvent<UnityEngine.GameObject> self=(UnityEngine.Events.UnityEvent<UnityEngine.GameObject>)checkSelf<UnityEngine.Events.UnityEvent<UnityEngine.GameObject>>(l);
+				UnityEngine.Events.UnityEvent<UnityEngine.GameObject> self=checkSelf<UnityEngine.Events.UnityEvent<UnityEngine.GameObject>>(l);
 				UnityEngine.Events.UnityAction<UnityEngine.GameObject> a1;
 				checkType(l,2,out a1);
 				self.RemoveListener(a1);
@@ -35,7 +35,7 @@ namespace SLua
 		[SluaMonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 		static public int Invoke(IntPtr l) { 
 			try {
-				UnityEngine.Events.UnityEvent<UnityEngine.GameObject> self=(UnityEngine.Events.UnityEvent<UnityEngine.GameObject>)checkSelf<UnityEngine.Events.UnityEvent<UnityEngine.GameObject>>(l);
+				UnityEngine.Events.UnityEvent<UnityEngine.GameObject> self=checkSelf<UnityEngine.Events.UnityEvent<UnityEngine.GameObject>>(l);
 				UnityEngine.GameObject a1;
 				checkType(l,2,out a1);
 				self.Invoke(a1);

@@ -82,8 +82,7 @@ namespace Drarario
             byte[] buffer = ReadFile(filePath);
             if(buffer != null)
             {
-                string content = Encoding.UTF8.GetString(buffer);
-                return content;
+                return Encoding.UTF8.GetString(buffer);
             }
             return null;
         }
@@ -113,7 +112,7 @@ namespace Drarario
                 return false;
             }
 
-            DirectoryInfo info = Directory.CreateDirectory(dirPath);
+            Directory.CreateDirectory(dirPath);
             return true;
         }
 
