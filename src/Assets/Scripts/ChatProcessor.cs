@@ -84,7 +84,7 @@ public class ChatProcessor : ConnectionProcessor {
 		ProtoBuf.Serializer.Serialize(m, req);
 		byte[] sb = m.ToArray();
 
-		byte[] bb = ProtobufReader.PackMsg(conn.RemoteConnId, 0, 0, 100, sb);
+		byte[] bb = ProtobufReader.PackMsg(conn.RemoteConnId, (int)ProtobufReader.ServiceType.AUTH_SERVICE, (int)ProtobufReader.ProtocolType.PKT_DATA, 100, sb);
 
 		conn.sendMsg(100, bb);
 		Debug.Log("Login: send auth req" );

@@ -13,7 +13,7 @@ public class HomeAvatar: MonoBehaviour, IPointerClickHandler {
     private Drarario.BaseAction curAction;
 
     //仅在地图上使用
-    private int[] actions = new int[] { 0, 2 };
+    private Drarario.ActionType[] actions = new Drarario.ActionType[] { Drarario.ActionType.Walk, Drarario.ActionType.Event };
     private int curAIIndex;
 
     public Animator animator;
@@ -181,7 +181,7 @@ public class HomeAvatar: MonoBehaviour, IPointerClickHandler {
 
     void PushNextAction() {
         curAIIndex = curAIIndex % actions.Length;
-        Drarario.ActionType type = (Drarario.ActionType)actions[curAIIndex++];
+        Drarario.ActionType type = actions[curAIIndex++];
         curAction = cache[type];
         curAction.OnStart();
     }

@@ -112,7 +112,7 @@ public class ProtobufReader {
         msg.data = mb;
         msg.type = t;
         long ts = DateTime.UtcNow.Ticks - DateTime.Parse("01/01/1970 00:00:00").Ticks;
-        ts = ts / 10000000;
+        ts = ts / TimeSpan.TicksPerSecond;
         msg.timestamp = ts;
         m.SetLength(0);
         ProtoBuf.Serializer.Serialize(m, msg);

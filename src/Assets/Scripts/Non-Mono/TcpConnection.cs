@@ -96,7 +96,7 @@ public class TcpConnection
         {
             StateObject state = new StateObject();
             state.workSocket = client;
-            client.BeginReceive(state.buffer, 0, 256, 0,
+            client.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0,
                new AsyncCallback(ReceiveCallback), state);
         }
         catch (Exception e)
@@ -125,7 +125,7 @@ public class TcpConnection
                     dataHandler(this, state.buffer, bytesRead);
                 }
 
-                client.BeginReceive(state.buffer, 0, 256, 0,
+                client.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0,
                 new AsyncCallback(ReceiveCallback), state);
             }
             else
