@@ -25,10 +25,10 @@ public class FacebookUtil : MonoBehaviour{
             var perms = new List<string>(){"email"};
             FB.LogInWithReadPermissions(perms, (ILoginResult result) => {
                 if(FB.IsLoggedIn){
-                    var AccessToken = Facebook.Unity.AccessToken.CurrentAccessToken;
+                    var accessToken = AccessToken.CurrentAccessToken;
                     t["ec"] = 0;
-                    t["uid"] = AccessToken.UserId;
-                    t["token"] = AccessToken.TokenString;
+                    t["uid"] = accessToken.UserId;
+                    t["token"] = accessToken.TokenString;
                     callback(t);
                 }else{
                     t["ec"] = 1;

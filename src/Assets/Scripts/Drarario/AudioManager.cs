@@ -187,7 +187,7 @@ namespace Drarario
 
         public void PlayClip(AudioClip clip)
         {
-            AudioSource source = GetFreeAuS();
+            AudioSource source = GetFreeAudioSource();
             if (source != null)
             {
                 source.clip = clip;
@@ -195,7 +195,7 @@ namespace Drarario
             }
         }
 
-        AudioSource GetFreeAuS()
+        AudioSource GetFreeAudioSource()
         {
             AudioSource source = null;
             for (int i = 0; i < audioSourcePool.Count; i++)
